@@ -242,7 +242,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "Sub + Date(d_m_y)")
                             {
                                 #region Sub + Date(d_m_y)
-                                string sb_dt = dt.ToString("dd/MM/yyyy");
+                                string sb_dt = dt.ToString("dd-MM-yyyy");
 
                                 //For doc file conversion
                                 if (File.Exists(tempPath + sb.ToString() + sb_dt + ".html"))
@@ -277,7 +277,7 @@ namespace MSG_Export
                                 #region F+S+D(y_m_d)
                                 string fr_name;
 
-                                string sb_dt = dt.ToString("yyyy/MM/dd");
+                                string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                 if (frm.ToString().Contains('<'))
                                 {
@@ -320,7 +320,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "D+F+S(d_m_y)")
                             {
                                 #region D+F+S(d_m_y)
-                                string sb_dt = dt.ToString("dd/MM/yyyy");
+                                string sb_dt = dt.ToString("dd-MM-yyyy");
 
                                 string fr_name;
 
@@ -363,7 +363,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "D+F+S(y_m_d)")
                             {
                                 #region D+F+S(y_m_d)
-                                string sb_dt = dt.ToString("yyyy/MM/dd");
+                                string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                 string fr_name;
 
@@ -406,7 +406,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "D+F+S(m_d_y)")
                             {
                                 #region D+F+S(m_d_y)
-                                string sb_dt = dt.ToString("MM/dd/yyyy");
+                                string sb_dt = dt.ToString("MM-dd-yyyy");
 
                                 string fr_name;
 
@@ -449,7 +449,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "Date+Sub(y_m_d)")
                             {
                                 #region Date+Sub(y_m_d)
-                                string sb_dt = dt.ToString("yyyy/MM/dd");
+                                string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                 //For doc file conversion
                                 if (File.Exists(tempPath + sb_dt + sb.ToString() + ".html"))
@@ -789,7 +789,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "Sub + Date(d_m_y)")
                             {
                                 #region Sub + Date(d_m_y)
-                                string sb_dt = dt.ToString("dd/MM/yyyy");
+                                string sb_dt = dt.ToString("dd-MM-yyyy");
 
                                 if (File.Exists(par_dir + "\\" + flder_to_save + "\\" + sb.ToString() + sb_dt + ".eml"))
                                 {
@@ -816,7 +816,7 @@ namespace MSG_Export
                                 #region F+S+D(y_m_d)
                                 string fr_name;
 
-                                string sb_dt = dt.ToString("yyyy/MM/dd");
+                                string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                 if (frm.ToString().Contains('<'))
                                 {
@@ -854,7 +854,7 @@ namespace MSG_Export
                                 #region D+F+S(d_m_y)
                                 string fr_name;
 
-                                string sb_dt = dt.ToString("dd/MM/yyyy");
+                                string sb_dt = dt.ToString("dd-MM-yyyy");
 
                                 if (frm.ToString().Contains('<'))
                                 {
@@ -890,7 +890,7 @@ namespace MSG_Export
                                 #region D+F+S(y_m_d)
                                 string fr_name;
 
-                                string sb_dt = dt.ToString("yyyy/MM/dd");
+                                string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                 if (frm.ToString().Contains('<'))
                                 {
@@ -926,7 +926,7 @@ namespace MSG_Export
                                 #region D+F+S(m_d_y)
                                 string fr_name;
 
-                                string sb_dt = dt.ToString("MM/dd/yyyy");
+                                string sb_dt = dt.ToString("MM-dd-yyyy");
 
                                 if (frm.ToString().Contains('<'))
                                 {
@@ -960,7 +960,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "Date+Sub(y_m_d)")
                             {
                                 #region Date+Sub(y_m_d)
-                                string sb_dt = dt.ToString("yyyy/MM/dd");
+                                string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                 if (File.Exists(par_dir + "\\" + flder_to_save + "\\" + sb_dt + sb.ToString() + ".eml"))
                                 {
@@ -1232,7 +1232,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "Sub + Date(d_m_y)")
                             {
                                 #region Sub + Date(d_m_y)
-                                string sb_dt = dt.ToString("dd/MM/yyyy");
+                                string sb_dt = dt.ToString("dd-MM-yyyy");
 
                                 if (File.Exists(par_dir + "\\" + flder_to_save + "\\" + sb.ToString() + sb_dt + ".emlx"))
                                 {
@@ -1260,7 +1260,7 @@ namespace MSG_Export
                                 #region F+S+D(y_m_d)
                                 string fr_name;
 
-                                string sb_dt = dt.ToString("yyyy/MM/dd");
+                                string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                 if (frm.ToString().Contains('<'))
                                 {
@@ -1299,7 +1299,7 @@ namespace MSG_Export
                                 #region D+F+S(d_m_y)
                                 string fr_name;
 
-                                string sb_dt = dt.ToString("dd/MM/yyyy");
+                                string sb_dt = dt.ToString("dd-MM-yyyy");
 
                                 if (frm.ToString().Contains('<'))
                                 {
@@ -1336,7 +1336,7 @@ namespace MSG_Export
                                 #region D+F+S(y_m_d)
                                 string fr_name;
 
-                                string sb_dt = dt.ToString("yyyy/MM/dd");
+                                string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                 if (frm.ToString().Contains('<'))
                                 {
@@ -1373,7 +1373,7 @@ namespace MSG_Export
                                 #region D+F+S(m_d_y)
                                 string fr_name;
 
-                                string sb_dt = dt.ToString("MM/dd/yyyy");
+                                string sb_dt = dt.ToString("MM-dd-yyyy");
 
                                 if (frm.ToString().Contains('<'))
                                 {
@@ -1408,7 +1408,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "Date+Sub(y_m_d)")
                             {
                                 #region Date+Sub(y_m_d)
-                                string sb_dt = dt.ToString("yyyy/MM/dd");
+                                string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                 if (File.Exists(par_dir + "\\" + flder_to_save + "\\" + sb_dt + sb.ToString() + ".emlx"))
                                 {
@@ -1692,7 +1692,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "Sub + Date(d_m_y)")
                             {
                                 #region Sub + Date(d_m_y)
-                                string sb_dt = dt.ToString("dd/MM/yyyy");
+                                string sb_dt = dt.ToString("dd-MM-yyyy");
 
                                 if (File.Exists(par_dir + "\\" + flder_to_save + "\\" + sb.ToString() + sb_dt + ".html"))
                                 {
@@ -1719,7 +1719,7 @@ namespace MSG_Export
                                 #region F+S+D(y_m_d)
                                 string fr_name;
 
-                                string sb_dt = dt.ToString("yyyy/MM/dd");
+                                string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                 if (frm.ToString().Contains('<'))
                                 {
@@ -1757,7 +1757,7 @@ namespace MSG_Export
                                 #region D+F+S(d_m_y)
                                 string fr_name;
 
-                                string sb_dt = dt.ToString("dd/MM/yyyy");
+                                string sb_dt = dt.ToString("dd-MM-yyyy");
 
                                 if (frm.ToString().Contains('<'))
                                 {
@@ -1793,7 +1793,7 @@ namespace MSG_Export
                                 #region D+F+S(y_m_d)
                                 string fr_name;
 
-                                string sb_dt = dt.ToString("yyyy/MM/dd");
+                                string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                 if (frm.ToString().Contains('<'))
                                 {
@@ -1829,7 +1829,7 @@ namespace MSG_Export
                                 #region D+F+S(m_d_y)
                                 string fr_name;
 
-                                string sb_dt = dt.ToString("MM/dd/yyyy");
+                                string sb_dt = dt.ToString("MM-dd-yyyy");
 
                                 if (frm.ToString().Contains('<'))
                                 {
@@ -1863,7 +1863,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "Date+Sub(y_m_d)")
                             {
                                 #region Date+Sub(y_m_d)
-                                string sb_dt = dt.ToString("yyyy/MM/dd");
+                                string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                 if (File.Exists(par_dir + "\\" + flder_to_save + "\\" + sb_dt + sb.ToString() + ".html"))
                                 {
@@ -2335,7 +2335,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "Sub + Date(d_m_y)")
                             {
                                 #region Sub + Date(d_m_y)
-                                string sb_dt = dt.ToString("dd/MM/yyyy");
+                                string sb_dt = dt.ToString("dd-MM-yyyy");
 
                                 if (File.Exists(par_dir + "\\" + flder_to_save + "\\" + sb.ToString() + sb_dt + ".mht"))
                                 {
@@ -2362,7 +2362,7 @@ namespace MSG_Export
                                 #region F+S+D(y_m_d)
                                 string fr_name;
 
-                                string sb_dt = dt.ToString("yyyy/MM/dd");
+                                string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                 if (frm.ToString().Contains('<'))
                                 {
@@ -2400,7 +2400,7 @@ namespace MSG_Export
                                 #region D+F+S(d_m_y)
                                 string fr_name;
 
-                                string sb_dt = dt.ToString("dd/MM/yyyy");
+                                string sb_dt = dt.ToString("dd-MM-yyyy");
 
                                 if (frm.ToString().Contains('<'))
                                 {
@@ -2436,7 +2436,7 @@ namespace MSG_Export
                                 #region D+F+S(y_m_d)
                                 string fr_name;
 
-                                string sb_dt = dt.ToString("yyyy/MM/dd");
+                                string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                 if (frm.ToString().Contains('<'))
                                 {
@@ -2472,7 +2472,7 @@ namespace MSG_Export
                                 #region D+F+S(m_d_y)
                                 string fr_name;
 
-                                string sb_dt = dt.ToString("MM/dd/yyyy");
+                                string sb_dt = dt.ToString("MM-dd-yyyy");
 
                                 if (frm.ToString().Contains('<'))
                                 {
@@ -2506,7 +2506,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "Date+Sub(y_m_d)")
                             {
                                 #region Date+Sub(y_m_d)
-                                string sb_dt = dt.ToString("yyyy/MM/dd");
+                                string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                 if (File.Exists(par_dir + "\\" + flder_to_save + "\\" + sb_dt + sb.ToString() + ".mht"))
                                 {
@@ -3248,7 +3248,7 @@ namespace MSG_Export
 
                     splt_of_path = itm.Split('\\');
 
-                    if (itm == dir_ns.FullName)
+                    if (itm == dir_ns.FullName.Replace(Path.DirectorySeparatorChar, '\\'))
                     {
                         global_var.flder_nme = dir_ns.Name;
 
@@ -3598,7 +3598,7 @@ namespace MSG_Export
                                 else if (global_var.name_format == "Sub + Date(d_m_y)")
                                 {
                                     #region Sub + Date(d_m_y)
-                                    string sb_dt = dt.ToString("dd/MM/yyyy");
+                                    string sb_dt = dt.ToString("dd-MM-yyyy");
 
                                     if (File.Exists(emb_path + "\\" + flder_to_save + "\\" + sb.ToString() + sb_dt + ".pdf"))
                                     {
@@ -3652,7 +3652,7 @@ namespace MSG_Export
                                     #region F+S+D(y_m_d)
                                     string fr_name;
 
-                                    string sb_dt = dt.ToString("yyyy/MM/dd");
+                                    string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                     if (frm.ToString().Contains('<'))
                                     {
@@ -3721,7 +3721,7 @@ namespace MSG_Export
                                     #region D+F+S(d_m_y)
                                     string fr_name;
 
-                                    string sb_dt = dt.ToString("dd/MM/yyyy");
+                                    string sb_dt = dt.ToString("dd-MM-yyyy");
 
                                     if (frm.ToString().Contains('<'))
                                     {
@@ -3784,7 +3784,7 @@ namespace MSG_Export
                                     #region D+F+S(y_m_d)
                                     string fr_name;
 
-                                    string sb_dt = dt.ToString("yyyy/MM/dd");
+                                    string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                     if (frm.ToString().Contains('<'))
                                     {
@@ -3848,7 +3848,7 @@ namespace MSG_Export
                                     #region D+F+S(m_d_y)
                                     string fr_name;
 
-                                    string sb_dt = dt.ToString("MM/dd/yyyy");
+                                    string sb_dt = dt.ToString("MM-dd-yyyy");
 
                                     if (frm.ToString().Contains('<'))
                                     {
@@ -3910,7 +3910,7 @@ namespace MSG_Export
                                 else if (global_var.name_format == "Date+Sub(y_m_d)")
                                 {
                                     #region Date+Sub(y_m_d)
-                                    string sb_dt = dt.ToString("yyyy/MM/dd");
+                                    string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                     if (File.Exists(emb_path + "\\" + flder_to_save + "\\" + sb_dt + sb.ToString() + ".pdf"))
                                     {
@@ -4508,7 +4508,7 @@ namespace MSG_Export
                     if (global_var.stop)
                         break;
 
-                    if (itm == dir_ns.FullName)
+                    if (itm == dir_ns.FullName.Replace(Path.DirectorySeparatorChar, '\\'))
                     {
                         global_var.flder_nme = dir_ns.Name;
 
@@ -4873,7 +4873,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "Sub + Date(d_m_y)")
                             {
                                 #region Sub + Date(d_m_y)
-                                string sb_dt = dt.ToString("dd/MM/yyyy");
+                                string sb_dt = dt.ToString("dd-MM-yyyy");
 
                                 //For doc file conversion
                                 if (File.Exists(tempPath + sb.ToString() + sb_dt + ".html"))
@@ -4905,7 +4905,7 @@ namespace MSG_Export
                                 #region F+S+D(y_m_d)
                                 string fr_name;
 
-                                string sb_dt = dt.ToString("yyyy/MM/dd");
+                                string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                 if (frm.ToString().Contains('<'))
                                 {
@@ -4946,7 +4946,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "D+F+S(d_m_y)")
                             {
                                 #region D+F+S(d_m_y)
-                                string sb_dt = dt.ToString("dd/MM/yyyy");
+                                string sb_dt = dt.ToString("dd-MM-yyyy");
 
                                 string fr_name;
 
@@ -4986,7 +4986,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "D+F+S(y_m_d)")
                             {
                                 #region D+F+S(y_m_d)
-                                string sb_dt = dt.ToString("yyyy/MM/dd");
+                                string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                 string fr_name;
 
@@ -5027,7 +5027,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "D+F+S(m_d_y)")
                             {
                                 #region D+F+S(m_d_y)
-                                string sb_dt = dt.ToString("MM/dd/yyyy");
+                                string sb_dt = dt.ToString("MM-dd-yyyy");
 
                                 string fr_name;
 
@@ -5068,7 +5068,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "Date+Sub(y_m_d)")
                             {
                                 #region Date+Sub(y_m_d)
-                                string sb_dt = dt.ToString("yyyy/MM/dd");
+                                string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                 //For doc file conversion
                                 if (File.Exists(tempPath + sb_dt + sb.ToString() + ".html"))
@@ -5407,7 +5407,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "Sub + Date(d_m_y)")
                             {
                                 #region Sub + Date(d_m_y)
-                                string sb_dt = dt.ToString("dd/MM/yyyy");
+                                string sb_dt = dt.ToString("dd-MM-yyyy");
 
                                 //For doc file conversion
                                 if (File.Exists(tempPath + sb.ToString() + sb_dt + ".html"))
@@ -5439,7 +5439,7 @@ namespace MSG_Export
                                 #region F+S+D(y_m_d)
                                 string fr_name;
 
-                                string sb_dt = dt.ToString("yyyy/MM/dd");
+                                string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                 if (frm.ToString().Contains('<'))
                                 {
@@ -5480,7 +5480,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "D+F+S(d_m_y)")
                             {
                                 #region D+F+S(d_m_y)
-                                string sb_dt = dt.ToString("dd/MM/yyyy");
+                                string sb_dt = dt.ToString("dd-MM-yyyy");
 
                                 string fr_name;
 
@@ -5520,7 +5520,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "D+F+S(y_m_d)")
                             {
                                 #region D+F+S(y_m_d)
-                                string sb_dt = dt.ToString("yyyy/MM/dd");
+                                string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                 string fr_name;
 
@@ -5561,7 +5561,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "D+F+S(m_d_y)")
                             {
                                 #region D+F+S(m_d_y)
-                                string sb_dt = dt.ToString("MM/dd/yyyy");
+                                string sb_dt = dt.ToString("MM-dd-yyyy");
 
                                 string fr_name;
 
@@ -5601,7 +5601,7 @@ namespace MSG_Export
                             else if (global_var.name_format == "Date+Sub(y_m_d)")
                             {
                                 #region Date+Sub(y_m_d)
-                                string sb_dt = dt.ToString("yyyy/MM/dd");
+                                string sb_dt = dt.ToString("yyyy-MM-dd");
 
                                 //For doc file conversion
                                 if (File.Exists(tempPath + sb_dt + sb.ToString() + ".html"))

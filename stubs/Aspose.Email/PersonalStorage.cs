@@ -1,0 +1,2 @@
+namespace Aspose.Email.Storage.Pst { public class FolderInfo {} }
+namespace Aspose.Email.Mapi { }

@@ -1,0 +1,1 @@
+namespace NReco.PdfGenerator { }
