@@ -2710,7 +2710,6 @@ namespace MSG_Export
                 db_nsf.GrantAccess("Default", Domino.ACLLEVEL.ACLLEVEL_READER);
 
                 db_nsf = db_dir.OpenDatabase(par_dir + "\\" + folderName + ".nsf", true);
-                folderName = "Converted_NSF";
             }
 
 

@@ -69,20 +69,36 @@ namespace MSG_Export
             base.Close();
         }
 
+        /// <summary>
+        /// Hands an address to the shell. Mono's shell execute finds xdg-open but never runs it, so
+        /// there the address goes to xdg-open directly.
+        /// </summary>
+        private static void Open(string address)
+        {
+            try
+            {
+                Process.Start(address);
+            }
+            catch (Win32Exception)
+            {
+                Process.Start("xdg-open", address);
+            }
+        }
+
         private void lnklbl_support_email_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // Process.Start with a mailto URI opens the shell's default mail handler.
-            System.Diagnostics.Process.Start("mailto:support@vendor.example");
+            Open("mailto:support@vendor.example");
         }
 
         private void lnklbl_sales_email_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("mailto:sales@vendor.example");
+            Open("mailto:sales@vendor.example");
         }
 
         private void lnklbl_web_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start("http://www.vendor.example");
+            Open("http://www.vendor.example");
         }
 
         /// <summary>
