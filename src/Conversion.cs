@@ -4072,7 +4072,7 @@ namespace MSG_Export
 
                 foreach (string file in files)
                 {
-                    if (file != filePath + "attachment.pdf")
+                    if (Path.GetFileName(file) != "attachment.pdf")
                     {
                         PdfFileSpecification pdfSpec = PdfFileSpecification.FileEmbedded(writer, file, file, null);
                         writer.AddFileAttachment(pdfSpec);
@@ -4120,7 +4120,8 @@ namespace MSG_Export
 
             var document = new Document();
 
-            var pdf = new PdfCopy(document, new FileStream(path1 + f_name + ".pdf", FileMode.Create));
+            FileStream merged = new FileStream(path1 + f_name + ".pdf", FileMode.Create);
+            var pdf = new PdfCopy(document, merged);
             if (pdf == null)
             {
                 return;
@@ -4142,6 +4143,7 @@ namespace MSG_Export
                 }
                 pdf.Close();
                 document.Close();
+                merged.Close();
                 if (Directory.Exists(path1))
                 {
                     DirectoryInfo dir = new DirectoryInfo(path1);
