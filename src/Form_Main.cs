@@ -127,14 +127,28 @@ namespace MSG_Export
                 return;
             }
             global_var.path = paths;
-            Form_saving obj_saving = new Form_saving();
-            obj_saving.ShowDialog();
+            ShowUntilHidden(new Form_saving());
         }
 
         private void btn_About_Click(object sender, EventArgs e)
         {
-            Form_About obj_about = new Form_About();
-            obj_about.ShowDialog();
+            ShowUntilHidden(new Form_About());
+        }
+
+        /// <summary>
+        /// Form_saving and Form_About hide themselves before they open the next window. Under Mono
+        /// hiding a dialog doesn't end it, which would leave this window disabled: it ends here.
+        /// </summary>
+        private static void ShowUntilHidden(Form dialog)
+        {
+            dialog.VisibleChanged += delegate
+            {
+                if (!dialog.Visible)
+                {
+                    dialog.DialogResult = DialogResult.OK;
+                }
+            };
+            dialog.ShowDialog();
         }
 
         private void InitializeComponent()

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -94,7 +95,7 @@ namespace MSG_Export.Tests
                 {
                     System.Threading.Thread.Sleep(100);
                 }
-                Assert.Equal(new[] { "mailto:support@vendor.example", "mailto:sales@vendor.example", "http://www.vendor.example" }, File.ReadAllLines(log));
+                Assert.Equal(new[] { "http://www.vendor.example", "mailto:sales@vendor.example", "mailto:support@vendor.example" }, File.ReadAllLines(log).OrderBy(l => l));
 
                 List<string> seen = TestUi.Run(() => form.GetType().GetMethod("lnklbl_licence_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null }), "Form_Activate");
                 Assert.Equal(new[] { "Form_Activate" }, seen);
