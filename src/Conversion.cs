@@ -4639,13 +4639,11 @@ namespace MSG_Export
                 infor = infor.GetSubFolder(p[counter]);
             }
 
-            infor = infor.AddSubFolder(p[counter]);
-
             counter++;
 
-            if (counter < p.Length - 1)
+            if (counter < p.Length)
             {
-                Separate_Pst(infor, Root_path, itm, counter);
+                infor = Separate_Pst(infor, Root_path, itm, counter);
             }
 
             return infor;
