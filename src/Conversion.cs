@@ -6023,8 +6023,8 @@ namespace MSG_Export
 
             foreach (DirectoryInfo dir in arr)
             {
-                CreateTarGZ(par_dir + dir + ".tgz", par_dir + dir);
-                Directory.Delete(par_dir + dir, true);
+                CreateTarGZ(dir.FullName + ".tgz", dir.FullName);
+                Directory.Delete(dir.FullName, true);
             }
             MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
             global_var.item_count = 0;
@@ -6044,7 +6044,7 @@ namespace MSG_Export
                     using (ICSharpCode.SharpZipLib.Tar.TarArchive tarStream =
                             ICSharpCode.SharpZipLib.Tar.TarArchive.CreateOutputTarArchive(zipStream))
                     {
-                        tarStream.RootPath = Path.GetDirectoryName(sourcepath);
+                        tarStream.RootPath = ICSharpCode.SharpZipLib.Tar.TarEntry.CreateEntryFromFile(Path.GetDirectoryName(sourcepath)).Name;
                         // Add the folder with its contents
                         ICSharpCode.SharpZipLib.Tar.TarEntry tarEntry = ICSharpCode.SharpZipLib.Tar.TarEntry.CreateEntryFromFile(sourcepath);
                         tarEntry.Name = Path.GetFileName(sourcepath);

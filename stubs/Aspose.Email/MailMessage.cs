@@ -1,6 +1,7 @@
 // Stand-in for Aspose.Email's License and MailMessage: the paid library can't be had here. MailMessage reads an Outlook
-// .msg with MsgReader and saves it as EML (RFC 822, MimeKit), as HTML (with or without a From/Sent/To/Subject header)
-// or as MHTML (multipart/related, MimeKit). Only the members that Conversion.cs calls are here.
+// .msg with MsgReader and saves it as EML (RFC 822, MimeKit), as HTML (with or without a From/Sent/To/Subject header
+// that names the attachments) or as MHTML (multipart/related, MimeKit, with the attachments as parts that the header
+// links by name). Only the members that Conversion.cs calls are here.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -89,13 +90,24 @@ namespace Aspose.Email
         {
             if (options is MhtSaveOptions mht)
             {
-                var mime = ToMime(null, Html(mht.MhtFormatOptions.HasFlag(MhtFormatOptions.WriteHeader), true), new Attachment[0]);
-                mime.Body = mime.Body as MultipartRelated ?? new MultipartRelated(mime.Body);
+                var mime = ToMime(null, Html(mht.MhtFormatOptions.HasFlag(MhtFormatOptions.WriteHeader), true, true), new Attachment[0]);
+                var related = mime.Body as MultipartRelated ?? new MultipartRelated(mime.Body);
+                foreach (var file in Attachments)
+                {
+                    related.Add(new MimePart(MimeTypes.GetMimeType(file.Name))
+                    {
+                        FileName = file.Name,
+                        ContentLocation = new Uri(Uri.EscapeDataString(file.Name), UriKind.Relative),
+                        Content = new MimeContent(new MemoryStream(file.Data)),
+                        ContentTransferEncoding = ContentEncoding.Base64
+                    });
+                }
+                mime.Body = related;
                 mime.WriteTo(path);
             }
             else if (options is HtmlSaveOptions html)
             {
-                string text = Html(html.HtmlFormatOptions.HasFlag(HtmlFormatOptions.WriteHeader), html.HtmlFormatOptions.HasFlag(HtmlFormatOptions.WriteCompleteEmailAddress));
+                string text = Html(html.HtmlFormatOptions.HasFlag(HtmlFormatOptions.WriteHeader), html.HtmlFormatOptions.HasFlag(HtmlFormatOptions.WriteCompleteEmailAddress), false);
                 foreach (var part in inline)
                 {
                     text = text.Replace("cid:" + part.ContentId, "data:" + MimeTypes.GetMimeType(part.Name) + ";base64," + Convert.ToBase64String(part.Data));
@@ -134,8 +146,9 @@ namespace Aspose.Email
             return mime;
         }
 
-        // The HTML body (or the text body made into HTML), with the header lines at the top of <body> when asked.
-        private string Html(bool header, bool complete)
+        // The HTML body (or the text body made into HTML), with the header lines at the top of <body> when asked;
+        // the attachments' line names them, and in MHT links the file's parts.
+        private string Html(bool header, bool complete, bool mht)
         {
             string html = HtmlBody ?? "<html><head><meta charset=\"utf-8\"></head><body><div style=\"white-space: pre-wrap\">" + WebUtility.HtmlEncode(Body ?? "") + "</div></body></html>";
             if (!header)
@@ -147,9 +160,17 @@ namespace Aspose.Email
                 + Line("Sent", Date.ToString("f"))
                 + Line("To", To.Show(complete))
                 + (cc.Count > 0 ? Line("Cc", cc.Show(complete)) : "")
-                + Line("Subject", Subject) + "</div><hr>";
+                + Line("Subject", Subject)
+                + (Attachments.Count > 0 ? "<b>Attachments:</b> " + string.Join(", ", Attachments.Select(a => Link(a, mht))) + "<br>" : "")
+                + "</div><hr>";
             var body = Regex.Match(html, "<body[^>]*>", RegexOptions.IgnoreCase);
             return body.Success ? html.Insert(body.Index + body.Length, lines) : lines + html;
+        }
+
+        private static string Link(Attachment file, bool mht)
+        {
+            string name = WebUtility.HtmlEncode(file.Name);
+            return mht ? "<a href=\"" + Uri.EscapeDataString(file.Name) + "\">" + name + "</a>" : name;
         }
 
         private static string Line(string title, string text)
