@@ -35,14 +35,17 @@ namespace MSG_Export
             string cur_dir = null;
             string par_dir = null;
 
+            string stamp = DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt");
+            string failed = "";
+
             //create main directory
-            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt")))
+            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + stamp))
             {
-                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "DOC" + "\\");
+                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "DOC" + "\\");
 
             }
 
-            par_dir = global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "DOC" + "\\";
+            par_dir = global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "DOC" + "\\";
 
             #region For creation of 
             // creating sub folder           
@@ -553,7 +556,7 @@ namespace MSG_Export
                     }
                     catch (Exception ex)
                     {
-
+                        failed += Environment.NewLine + itm + ": " + ex.Message;
                     }
                 }
             }
@@ -562,7 +565,10 @@ namespace MSG_Export
 
             #endregion
 
-            MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (failed != "")
+                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
             global_var.item_count = 0;
 
             file_count = 0;
@@ -582,14 +588,17 @@ namespace MSG_Export
             string cur_dir = null;
             string par_dir = null;
 
+            string stamp = DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt");
+            string failed = "";
+
             //create main directory
-            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt")))
+            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + stamp))
             {
-                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "EML" + "\\");
+                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "EML" + "\\");
 
             }
 
-            par_dir = global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "EML" + "\\";
+            par_dir = global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "EML" + "\\";
 
             #region For creation of 
             // creating sub folder           
@@ -998,14 +1007,17 @@ namespace MSG_Export
                     }
                     catch (Exception ex)
                     {
-
+                        failed += Environment.NewLine + itm + ": " + ex.Message;
                     }
                 }
             }
 
             #endregion
 
-            MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (failed != "")
+                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
             global_var.item_count = 0;
 
             file_count = 0;
@@ -1025,14 +1037,17 @@ namespace MSG_Export
             string cur_dir = null;
             string par_dir = null;
 
+            string stamp = DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt");
+            string failed = "";
+
             //create main directory
-            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt")))
+            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + stamp))
             {
-                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "EMLx" + "\\");
+                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "EMLx" + "\\");
 
             }
 
-            par_dir = global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "EMLx" + "\\";
+            par_dir = global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "EMLx" + "\\";
 
             #region For creation of 
             // creating sub folder           
@@ -1446,14 +1461,17 @@ namespace MSG_Export
                     }
                     catch (Exception ex)
                     {
-
+                        failed += Environment.NewLine + itm + ": " + ex.Message;
                     }
                 }
             }
 
             #endregion
 
-            MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (failed != "")
+                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
             global_var.item_count = 0;
 
             file_count = 0;
@@ -1473,14 +1491,17 @@ namespace MSG_Export
             string cur_dir = null;
             string par_dir = null;
 
+            string stamp = DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt");
+            string failed = "";
+
             //create main directory
-            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt")))
+            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + stamp))
             {
-                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "HTML" + "\\");
+                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "HTML" + "\\");
 
             }
 
-            par_dir = global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "HTML" + "\\";
+            par_dir = global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "HTML" + "\\";
 
             #region For creation of 
             // creating sub folder           
@@ -1902,14 +1923,17 @@ namespace MSG_Export
                     }
                     catch (Exception ex)
                     {
-
+                        failed += Environment.NewLine + itm + ": " + ex.Message;
                     }
                 }
             }
 
             #endregion
 
-            MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (failed != "")
+                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
             global_var.item_count = 0;
 
             file_count = 0;
@@ -1929,14 +1953,17 @@ namespace MSG_Export
             string par_dir = null;
             MboxStorageWriter st_msgs = null;
 
+            string stamp = DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt");
+            string failed = "";
+
             //create main directory
-            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt")))
+            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + stamp))
             {
-                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "MBOX" + "\\");
+                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "MBOX" + "\\");
 
             }
 
-            par_dir = global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "MBOX" + "\\";
+            par_dir = global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "MBOX" + "\\";
 
             #region For creation of 
             // creating sub folder           
@@ -2096,7 +2123,7 @@ namespace MSG_Export
                     }
                     catch (Exception ex)
                     {
-
+                        failed += Environment.NewLine + itm + ": " + ex.Message;
                     }
                 }
             }
@@ -2106,7 +2133,10 @@ namespace MSG_Export
             if (st_msgs != null)
                 st_msgs.Dispose();
 
-            MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (failed != "")
+                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
             global_var.item_count = 0;
 
             file_count = 0;
@@ -2126,14 +2156,17 @@ namespace MSG_Export
             string cur_dir = null;
             string par_dir = null;
 
+            string stamp = DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt");
+            string failed = "";
+
             //create main directory
-            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt")))
+            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + stamp))
             {
-                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "MHT" + "\\");
+                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "MHT" + "\\");
 
             }
 
-            par_dir = global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "MHT" + "\\";
+            par_dir = global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "MHT" + "\\";
 
             #region For creation of 
             // creating sub folder           
@@ -2545,14 +2578,17 @@ namespace MSG_Export
                     }
                     catch (Exception ex)
                     {
-
+                        failed += Environment.NewLine + itm + ": " + ex.Message;
                     }
                 }
             }
 
             #endregion
 
-            MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (failed != "")
+                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
             global_var.item_count = 0;
 
             file_count = 0;
@@ -2671,6 +2707,8 @@ namespace MSG_Export
                                             catch (Exception ex9)
                                             {
                                                 MessageBox.Show("Lotus Notes is not properly configured or installed !!", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                                global_var.frm_close = false;
+                                                return;
                                             }
                                         }
                                     }
@@ -2687,14 +2725,17 @@ namespace MSG_Export
             string par_dir = null;
 
 
+            string stamp = DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt");
+            string failed = "";
+
             //create main directory
-            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt")))
+            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + stamp))
             {
-                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "NSF" + "\\");
+                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "NSF" + "\\");
 
             }
 
-            par_dir = global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "NSF" + "\\";
+            par_dir = global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "NSF" + "\\";
 
             string folderName = null;
 
@@ -2948,6 +2989,8 @@ namespace MSG_Export
                             mimebody.SetContentFromText
                                 (stream, "text/HTML;charset=UTF-8", encoding);
 
+                            stream.Close();
+
                             session.ConvertMime = true;
 
                             attachmentBody = doc.CreateRichTextItem("Attachment");
@@ -3023,14 +3066,17 @@ namespace MSG_Export
                     }
                     catch (Exception ex)
                     {
-
+                        failed += Environment.NewLine + itm + ": " + ex.Message;
                     }
                 }
             }
 
             #endregion
 
-            MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (failed != "")
+                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
             global_var.item_count = 0;
             file_count = 0;
             global_var.frm_close = false;
@@ -3048,6 +3094,7 @@ namespace MSG_Export
             license.SetLicense("Aspose.Email.lic");
 
             string cur_dir = null;
+            string failed = "";
             foreach (var itm in global_var.path)
             {
 
@@ -3215,13 +3262,16 @@ namespace MSG_Export
                         }
                         catch (Exception ex)
                         {
-
+                            failed += Environment.NewLine + itm + ": " + ex.Message;
                         }
                     }
                 }
             }
 
-            MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (failed != "")
+                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
             global_var.item_count = 0;
             file_count = 0;
             global_var.frm_close = false;
@@ -3337,14 +3387,17 @@ namespace MSG_Export
             string emb_path = null;
 
 
+            string stamp = DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt");
+            string failed = "";
+
             //create main directory
-            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt")))
+            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + stamp))
             {
-                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "PDF" + "\\");
+                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "PDF" + "\\");
 
             }
 
-            emb_path = global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "PDF" + "\\";
+            emb_path = global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "PDF" + "\\";
 
             #region For creation of 
             // creating sub folder           
@@ -4016,7 +4069,7 @@ namespace MSG_Export
                     }
                     catch (Exception ex)
                     {
-
+                        failed += Environment.NewLine + itm + ": " + ex.Message;
                     }
                 }
             }
@@ -4045,7 +4098,10 @@ namespace MSG_Export
                 if (Directory.GetFiles(emb_path + "\\" + cur_dir + "\\" + "Attachment\\").Length == 0)
                     Directory.Delete(emb_path + "\\" + cur_dir + "\\" + "Attachment");
             }
-            MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (failed != "")
+                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
             global_var.item_count = 0;
 
             file_count = 0;
@@ -4245,14 +4301,17 @@ namespace MSG_Export
 
 
 
+            string stamp = DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt");
+            string failed = "";
+
             //create main directory
-            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt")))
+            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + stamp))
             {
-                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "PST" + "\\");
+                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "PST" + "\\");
 
             }
 
-            par_dir = global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "PST" + "\\";
+            par_dir = global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "PST" + "\\";
 
             if (!global_var.separate_file)
             {
@@ -4341,6 +4400,9 @@ namespace MSG_Export
                             {
                                 if (!File.Exists(par_dir + "\\" + flder_to_save + ".pst"))
                                 {
+                                    if (pst != null)
+                                        pst.Dispose();
+
                                     pst = PersonalStorage.Create(par_dir + "\\" + flder_to_save + ".pst", FileFormatVersion.Unicode);
 
                                     file_nme = flder_to_save;
@@ -4438,6 +4500,7 @@ namespace MSG_Export
                                             file_nme = pst_name[0];
                                             file_nme = file_nme + "(" + counterp + ")";
                                             counterp++;
+                                            pst.Dispose();
                                             pst = PersonalStorage.Create(par_dir + "\\" + file_nme + ".pst", FileFormatVersion.Unicode);
 
                                             inboxfolder = pst.RootFolder.GetSubFolder(flder_to_save);
@@ -4482,13 +4545,17 @@ namespace MSG_Export
                     }
                     catch (Exception ex)
                     {
-
+                        failed += Environment.NewLine + itm + ": " + ex.Message;
                     }
                 }
             }
-            pst.Dispose();
+            if (pst != null)
+                pst.Dispose();
 
-            MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (failed != "")
+                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
             global_var.item_count = 0;
             file_count = 0;
 
@@ -4584,6 +4651,8 @@ namespace MSG_Export
                                         pst_file_name = pst_name[0];
                                         pst_file_name = pst_file_name + "(" + counterp + ")";
                                         counterp++;
+                                        if (pst != null)
+                                            pst.Dispose();
                                         pst = PersonalStorage.Create(save_path + "\\" + pst_file_name + ".pst", FileFormatVersion.Unicode);
 
                                         inboxfolder = pst.RootFolder.GetSubFolder(root_flder);
@@ -4620,6 +4689,9 @@ namespace MSG_Export
                     }
                 }
             }
+
+            if (pst != null)
+                pst.Dispose();
         }
 
         public static FolderInfo Separate_Pst(FolderInfo infor, string Root_path, string itm, int counter)
@@ -4662,14 +4734,17 @@ namespace MSG_Export
             string cur_dir = null;
             string par_dir = null;
 
+            string stamp = DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt");
+            string failed = "";
+
             //create main directory
-            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt")))
+            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + stamp))
             {
-                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "RTF" + "\\");
+                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "RTF" + "\\");
 
             }
 
-            par_dir = global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "RTF" + "\\";
+            par_dir = global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "RTF" + "\\";
 
             #region For creation of 
             // creating sub folder           
@@ -5169,14 +5244,17 @@ namespace MSG_Export
                     }
                     catch (Exception ex)
                     {
-
+                        failed += Environment.NewLine + itm + ": " + ex.Message;
                     }
                 }
 
             }
 
             #endregion
-            MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (failed != "")
+                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
             global_var.item_count = 0;
 
             file_count = 0;
@@ -5196,14 +5274,17 @@ namespace MSG_Export
             string cur_dir = null;
             string par_dir = null;
 
+            string stamp = DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt");
+            string failed = "";
+
             //create main directory
-            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt")))
+            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + stamp))
             {
-                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "XPS" + "\\");
+                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "XPS" + "\\");
 
             }
 
-            par_dir = global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "XPS" + "\\";
+            par_dir = global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "XPS" + "\\";
 
             #region For creation of 
             // creating sub folder           
@@ -5710,14 +5791,17 @@ namespace MSG_Export
                     }
                     catch (Exception ex)
                     {
-
+                        failed += Environment.NewLine + itm + ": " + ex.Message;
                     }
                 }
 
             }
 
             #endregion
-            MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (failed != "")
+                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
             global_var.item_count = 0;
 
             file_count = 0;
@@ -5814,14 +5898,17 @@ namespace MSG_Export
             string cur_dir = null;
             string par_dir = null;
 
+            string stamp = DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt");
+            string failed = "";
+
             //create main directory
-            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt")))
+            if (!Directory.Exists(global_var.destination + "\\" + "Belvoto" + stamp))
             {
-                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "Zimbra" + "\\");
+                Directory.CreateDirectory(global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "Zimbra" + "\\");
 
             }
 
-            par_dir = global_var.destination + "\\" + "Belvoto" + DateTime.Now.ToString("dd-MM-yy HH-mm-ss-tt") + "\\" + "Zimbra" + "\\";
+            par_dir = global_var.destination + "\\" + "Belvoto" + stamp + "\\" + "Zimbra" + "\\";
 
             #region For creation of 
             // creating sub folder           
@@ -6011,7 +6098,7 @@ namespace MSG_Export
 
                     catch (Exception ex)
                     {
-
+                        failed += Environment.NewLine + itm + ": " + ex.Message;
                     }
                 }
             }
@@ -6026,7 +6113,10 @@ namespace MSG_Export
                 CreateTarGZ(dir.FullName + ".tgz", dir.FullName);
                 Directory.Delete(dir.FullName, true);
             }
-            MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (failed != "")
+                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
             global_var.item_count = 0;
 
             file_count = 0;

@@ -28,6 +28,32 @@ namespace MSG_Export.Tests
             Assert.Equal(new[] { "First.eml", "Second.eml" }, written.Select(Path.GetFileName).OrderBy(n => n));
         }
 
+        [Theory]
+        [InlineData("DOC")]
+        [InlineData("EML")]
+        [InlineData("EMLx")]
+        [InlineData("HTML")]
+        [InlineData("MBOX")]
+        [InlineData("MHT")]
+        [InlineData("NSF(Lotus Notes)")]
+        [InlineData("Office 365")]
+        [InlineData("PDF")]
+        [InlineData("RTF")]
+        [InlineData("XPS")]
+        [InlineData("Zimbra")]
+        public void AMessageThatCannotBeRead_IsReportedWithItsFolder_NotDoneSuccessfully(string format)
+        {
+            string source = Directory.CreateDirectory(Path.Combine(TestUi.NewFolder(), "Inbox")).FullName;
+            TestMsg.Write(Path.Combine(source, "one.msg"), "First", "Ann", "ann@example.org", "bob@example.org", DateTime.Now, "one");
+            File.WriteAllText(Path.Combine(source, "broken.msg"), "not a message");
+            TestUi.Source(false, source);
+
+            List<string> seen = format == "Office 365" ? PstOfficeTests.Office(TestUi.NewFolder()) : TestUi.Export(format, "Subject", TestUi.NewFolder());
+
+            string report = Assert.Single(seen);
+            Assert.StartsWith("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + Environment.NewLine + global_var.path[0] + ": ", report);
+        }
+
         [Fact]
         public void Convert_ShowsTheFirstMissingInputsMessage_AndOpensNothing()
         {

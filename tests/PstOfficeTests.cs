@@ -108,7 +108,18 @@ namespace MSG_Export.Tests
             Assert.Equal(new[] { "A0", "A1", "B0", "Sub0", "Sub1", "Sub2" }, files.Values.SelectMany(Subjects).OrderBy(s => s));
         }
 
-        static List<string> Office(string mailbox)
+        [Fact]
+        public void Pst_SeparateFiles_AFolderGoneSinceItWasChosen_IsReported()
+        {
+            // Chosen in the tree, then removed before the export.
+            TestUi.Source(false, Path.Combine(TestUi.NewFolder(), "Inbox"));
+
+            List<string> seen = TestUi.Export("PST", null, TestUi.NewFolder(), form => TestUi.Find<CheckBox>(form, "chkb_separate").Checked = true);
+
+            Assert.StartsWith("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + Environment.NewLine + global_var.path[0] + ": ", Assert.Single(seen));
+        }
+
+        internal static List<string> Office(string mailbox)
         {
             string old = Environment.GetEnvironmentVariable("MSG_EXPORT_MAILBOX");
             Environment.SetEnvironmentVariable("MSG_EXPORT_MAILBOX", mailbox);

@@ -178,6 +178,11 @@ namespace Domino
         {
             Path = path;
         }
+
+        // The stand-in reads the file when its content is set; it keeps no handle to release.
+        public void Close()
+        {
+        }
     }
 
     public class NotesRichTextItem
