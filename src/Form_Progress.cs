@@ -2,6 +2,7 @@
  * Runs the conversion that global_var.convert_formart names on a background thread and shows its
  * progress from global_var on a timer. Pause and Resume toggle global_var.pause, Stop sets
  * global_var.stop, and the window closes itself once the conversion sets frm_close back to false.
+ * The conversion's messages are shown on this window's thread (MessageBox.cs).
  */
 using System;
 using System.Threading;
@@ -11,6 +12,9 @@ namespace MSG_Export
 {
     public partial class Form_Progress : Form
     {
+        // The progress window last opened: the conversion's messages are shown on its thread.
+        internal static Form_Progress open;
+
         public Form_Progress()
         {
             InitializeComponent();
@@ -21,6 +25,7 @@ namespace MSG_Export
             global_var.stop = false;
             global_var.pause = false;
             global_var.frm_close = true;
+            open = this;
             ThreadStart conversion = null;
             switch (global_var.convert_formart)
             {
