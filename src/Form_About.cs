@@ -64,7 +64,7 @@ namespace MSG_Export
         /// The OK button is the way to dismiss the window, because ControlBox is false and there is
         /// no title-bar close box.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btn_ok_Click(object sender, EventArgs e)
         {
             base.Close();
         }
@@ -296,7 +296,7 @@ namespace MSG_Export
             this.btn_ok.TabIndex = 12;
             this.btn_ok.Text = "OK";
             this.btn_ok.UseVisualStyleBackColor = false;
-            this.btn_ok.Click += this.button1_Click;
+            this.btn_ok.Click += this.btn_ok_Click;
             this.label16.Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.label16.Location = new Point(30, 222);
             this.label16.Name = "label16";

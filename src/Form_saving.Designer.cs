@@ -66,7 +66,7 @@ namespace MSG_Export
             this.cmb_SaveOption.Name = "cmb_SaveOption";
             this.cmb_SaveOption.Size = new System.Drawing.Size(200, 23);
             this.cmb_SaveOption.TabIndex = 132;
-            this.cmb_SaveOption.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+            this.cmb_SaveOption.SelectedIndexChanged += new System.EventHandler(this.cmb_SaveOption_SelectedIndexChanged);
             // 
             // label3
             // 

@@ -31,7 +31,7 @@ namespace MSG_Export
         }
         
 //..................................................................Output Type--START.......................................................
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmb_SaveOption_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The upgrade dialog is created on every selection change but shown only when a
             // restricted format meets a matching licence value.
@@ -276,7 +276,7 @@ namespace MSG_Export
             cmb_SaveOption.Items.Add("Zimbra");
             cmb_SaveOption.Items.Add("NSF(Lotus Notes)");
             cmb_SaveOption.Items.Add("Office 365");
-            // Setting the index raises comboBox1_SelectedIndexChanged. The placeholder text
+            // Setting the index raises cmb_SaveOption_SelectedIndexChanged. The placeholder text
             // matches none of its branches, so nothing else changes.
             cmb_SaveOption.SelectedIndex = 0;
 
@@ -371,8 +371,7 @@ namespace MSG_Export
                     // GetIsNetworkAvailable reports only whether some network interface is up. It
                     // does not test whether the service can be reached, so connection failures
                     // still arrive as exceptions from GetEWSClient.
-                    bool TCONS = NetworkInterface.GetIsNetworkAvailable();
-                    if (TCONS)
+                    if (NetworkInterface.GetIsNetworkAvailable())
                     {
                         try
                         {
