@@ -4287,7 +4287,7 @@ namespace MSG_Export
         #endregion
 
         #region for PST
-        public static void PST_Cnversion()
+        public static void PST_Conversion()
         {
             //Apply aspose license
             Aspose.Email.License license = new Aspose.Email.License();

@@ -1,5 +1,5 @@
 /*
- * Runs the conversion that global_var.convert_formart names on a background thread and shows its
+ * Runs the conversion that global_var.convert_format names on a background thread and shows its
  * progress from global_var on a timer. Pause and Resume toggle global_var.pause, Stop sets
  * global_var.stop, and the window closes itself once the conversion sets frm_close back to false.
  * The conversion's messages are shown on this window's thread (MessageBox.cs).
@@ -27,7 +27,7 @@ namespace MSG_Export
             global_var.frm_close = true;
             open = this;
             ThreadStart conversion = null;
-            switch (global_var.convert_formart)
+            switch (global_var.convert_format)
             {
                 case "DOC": conversion = Conversion.DOC_Conversion; break;
                 case "EML": conversion = Conversion.EML_Conversion; break;
@@ -38,7 +38,7 @@ namespace MSG_Export
                 case "NSF": conversion = Conversion.NSF_Conversion; break;
                 case "Office 365": conversion = Conversion.OFFICE_Conversion; break;
                 case "PDF": conversion = Conversion.PDF_Conversion; break;
-                case "PST": conversion = Conversion.PST_Cnversion; break;
+                case "PST": conversion = Conversion.PST_Conversion; break;
                 case "RTF": conversion = Conversion.RTF_Conversion; break;
                 case "XPS": conversion = Conversion.XPS_Conversion; break;
                 case "ZIMBRA": conversion = Conversion.ZIMBRA_Conversion; break;

@@ -359,7 +359,7 @@ namespace MSG_Export
 //Office 365 start...................................................
                 if (cmb_SaveOption.Text == "Office 365")
                 {
-                    global_var.convert_formart = "Office 365";
+                    global_var.convert_format = "Office 365";
                     // This is a static property, so the cross-thread check is turned off for every
                     // control in the process, not just this form.
                     Control.CheckForIllegalCrossThreadCalls = false;
@@ -402,39 +402,39 @@ namespace MSG_Export
 //..........................................................Select Format--START.................................................
                     if (cmb_SaveOption.Text == "DOC")
                     {
-                        // The codes written to convert_formart usually equal the display text. The
+                        // The codes written to convert_format usually equal the display text. The
                         // exceptions are NSF, stored as "NSF", and Zimbra, stored as "ZIMBRA".
-                        global_var.convert_formart = "DOC";
+                        global_var.convert_format = "DOC";
                         flag = true;
                     }
                     else if (cmb_SaveOption.Text == "EML")
                     {
-                        global_var.convert_formart = "EML";
+                        global_var.convert_format = "EML";
                         flag = true;
                     }
                     else if (cmb_SaveOption.Text == "EMLx")
                     {
-                         global_var.convert_formart = "EMLx";
+                         global_var.convert_format = "EMLx";
                          flag = true;
                     }
                     else if (cmb_SaveOption.Text == "HTML")
                     {
-                        global_var.convert_formart = "HTML";
+                        global_var.convert_format = "HTML";
                         flag = true;
                     }
                     else if (cmb_SaveOption.Text == "MBOX")
                     {
-                        global_var.convert_formart = "MBOX";
+                        global_var.convert_format = "MBOX";
                         flag = true;
                     }
                     else if (cmb_SaveOption.Text == "MHT")
                     {
-                        global_var.convert_formart = "MHT";
+                        global_var.convert_format = "MHT";
                         flag = true;
                     }
                     else if (cmb_SaveOption.Text == "NSF(Lotus Notes)")
                     {
-                        global_var.convert_formart = "NSF";
+                        global_var.convert_format = "NSF";
                         flag = true;
                         // split_size joins the number and the unit with a space. For example, the
                         // default 100 with "MB" gives "100 MB". When the box is unticked,
@@ -464,7 +464,7 @@ namespace MSG_Export
 
                     else if (cmb_SaveOption.Text == "PDF")
                     {
-                        global_var.convert_formart = "PDF";
+                        global_var.convert_format = "PDF";
                         flag = true;
                         // Separate PDFs need a naming option, while a single PDF does not. If
                         // naming is missing, flag is reset so the progress form is not opened.
@@ -501,7 +501,7 @@ namespace MSG_Export
 
                     else if (cmb_SaveOption.Text == "PST")
                     {
-                        global_var.convert_formart = "PST";
+                        global_var.convert_format = "PST";
                         flag = true;
                         // This matches the NSF branch, including the "number unit" form of
                         // split_size read from the same controls.
@@ -527,12 +527,12 @@ namespace MSG_Export
                     }
                     else if (cmb_SaveOption.Text == "RTF")
                     {
-                        global_var.convert_formart = "RTF";
+                        global_var.convert_format = "RTF";
                         flag = true;
                     }
                     else if (cmb_SaveOption.Text == "XPS")
                     {
-                        global_var.convert_formart = "XPS";
+                        global_var.convert_format = "XPS";
                         flag = true;
                     }
 
@@ -541,7 +541,7 @@ namespace MSG_Export
                         // Zimbra stores the naming combo's display text, such as "Subject", in
                         // place of the short code the naming handler wrote. At index 0 it stores
                         // the placeholder text.
-                        global_var.convert_formart = "ZIMBRA";
+                        global_var.convert_format = "ZIMBRA";
                         global_var.name_format = cmb_FileOption.SelectedItem.ToString();
                         flag = true;
                     }

@@ -19,7 +19,7 @@ namespace MSG_Export
         public static string lic_type;
 
         // Export options written by Form_saving.
-        public static string convert_formart;
+        public static string convert_format;
         public static string name_format;
         public static string destination;
         public static bool single_pdf = false;

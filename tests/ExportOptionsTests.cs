@@ -15,7 +15,7 @@ namespace MSG_Export.Tests
             TestMsg.Write(Path.Combine(source, "one.msg"), "First", "Ann", "ann@example.org", "bob@example.org", DateTime.Now, "one");
             TestMsg.Write(Path.Combine(source, "two.msg"), "Second", "Ann", "ann@example.org", "bob@example.org", DateTime.Now, "two");
             TestUi.Source(false, source);
-            global_var.convert_formart = "EML";
+            global_var.convert_format = "EML";
             global_var.name_format = "Subject";
             global_var.destination = TestUi.NewFolder();
 

@@ -1,7 +1,7 @@
 /*
  * Plain stand-in for the Outlook PST (Personal Storage) writer: no package at hand writes Outlook's PST
  * format, so the file made here is NOT a real .pst. It is a plain record file that grows as the store
- * is filled, which is all PST_Cnversion needs (its split option reads the file's size between messages):
+ * is filled, which is all PST_Conversion needs (its split option reads the file's size between messages):
  * - a first line naming the stand-in;
  * - "folder <path>" (with the folder kind for predefined folders) per folder added;
  * - "message <folder path> <byte count>", then the bytes of the .msg file, per message added.
