@@ -150,8 +150,8 @@ namespace MSG_Export
 
                         //Get all file one by one
                         int file_counter = 0;
-                        System.IO.FileInfo arr = null;
-                        System.IO.FileInfo arr1 = null;
+                        System.IO.FileInfo srcfile = null;
+                        System.IO.FileInfo destfile = null;
                         foreach (var dirs in dir_nme)
                         {
                             if (global_var.stop)
@@ -226,15 +226,15 @@ namespace MSG_Export
                                     }
                                     mail_msg.Save(tempPath + sb + "(" + file_counter + ")" + ".html", Aspose.Email.SaveOptions.DefaultHtml);
 
-                                    arr = new System.IO.FileInfo(tempPath + sb + "(" + file_counter + ")" + ".html");
-                                    arr1 = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb + "(" + file_counter + ")" + ".doc");
+                                    srcfile = new System.IO.FileInfo(tempPath + sb + "(" + file_counter + ")" + ".html");
+                                    destfile = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb + "(" + file_counter + ")" + ".doc");
                                 }
                                 else
                                 {
                                     mail_msg.Save(tempPath + sb + ".html", Aspose.Email.SaveOptions.DefaultHtml);
 
-                                    arr = new System.IO.FileInfo(tempPath + sb + ".html");
-                                    arr1 = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb + ".doc");
+                                    srcfile = new System.IO.FileInfo(tempPath + sb + ".html");
+                                    destfile = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb + ".doc");
 
                                 }
 
@@ -257,16 +257,16 @@ namespace MSG_Export
                                     }
                                     mail_msg.Save(tempPath + sb + sb_dt + "(" + file_counter + ")" + ".html", Aspose.Email.SaveOptions.DefaultHtml);
 
-                                    arr = new System.IO.FileInfo(tempPath + sb + sb_dt + "(" + file_counter + ")" + ".html");
-                                    arr1 = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb + sb_dt + "(" + file_counter + ")" + ".doc");
+                                    srcfile = new System.IO.FileInfo(tempPath + sb + sb_dt + "(" + file_counter + ")" + ".html");
+                                    destfile = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb + sb_dt + "(" + file_counter + ")" + ".doc");
 
                                 }
                                 else
                                 {
                                     mail_msg.Save(tempPath + sb + sb_dt + ".html", Aspose.Email.SaveOptions.DefaultHtml);
 
-                                    arr = new System.IO.FileInfo(tempPath + sb + sb_dt + ".html");
-                                    arr1 = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb + sb_dt + ".doc");
+                                    srcfile = new System.IO.FileInfo(tempPath + sb + sb_dt + ".html");
+                                    destfile = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb + sb_dt + ".doc");
 
 
                                 }
@@ -302,16 +302,16 @@ namespace MSG_Export
                                     }
                                     mail_msg.Save(tempPath + fr_name + sb + sb_dt + "(" + file_counter + ")" + ".html", Aspose.Email.SaveOptions.DefaultHtml);
 
-                                    arr = new System.IO.FileInfo(tempPath + fr_name + sb + sb_dt + "(" + file_counter + ")" + ".html");
-                                    arr1 = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + fr_name + sb + sb_dt + "(" + file_counter + ")" + ".doc");
+                                    srcfile = new System.IO.FileInfo(tempPath + fr_name + sb + sb_dt + "(" + file_counter + ")" + ".html");
+                                    destfile = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + fr_name + sb + sb_dt + "(" + file_counter + ")" + ".doc");
 
                                 }
                                 else
                                 {
                                     mail_msg.Save(tempPath + fr_name + sb + sb_dt + ".html", Aspose.Email.SaveOptions.DefaultHtml);
 
-                                    arr = new System.IO.FileInfo(tempPath + fr_name + sb + sb_dt + ".html");
-                                    arr1 = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + fr_name + sb + sb_dt + ".doc");
+                                    srcfile = new System.IO.FileInfo(tempPath + fr_name + sb + sb_dt + ".html");
+                                    destfile = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + fr_name + sb + sb_dt + ".doc");
 
 
                                 }
@@ -347,16 +347,16 @@ namespace MSG_Export
                                     }
                                     mail_msg.Save(tempPath + sb_dt + fr_name + sb + "(" + file_counter + ")" + ".html", Aspose.Email.SaveOptions.DefaultHtml);
 
-                                    arr = new System.IO.FileInfo(tempPath + sb_dt + fr_name + sb + "(" + file_counter + ")" + ".html");
-                                    arr1 = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb_dt + fr_name + sb + "(" + file_counter + ")" + ".doc");
+                                    srcfile = new System.IO.FileInfo(tempPath + sb_dt + fr_name + sb + "(" + file_counter + ")" + ".html");
+                                    destfile = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb_dt + fr_name + sb + "(" + file_counter + ")" + ".doc");
 
                                 }
                                 else
                                 {
                                     mail_msg.Save(tempPath + sb_dt + fr_name + sb + ".html", Aspose.Email.SaveOptions.DefaultHtml);
 
-                                    arr = new System.IO.FileInfo(tempPath + sb_dt + fr_name + sb + ".html");
-                                    arr1 = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb_dt + fr_name + sb + ".doc");
+                                    srcfile = new System.IO.FileInfo(tempPath + sb_dt + fr_name + sb + ".html");
+                                    destfile = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb_dt + fr_name + sb + ".doc");
 
 
                                 }
@@ -390,16 +390,16 @@ namespace MSG_Export
                                     }
                                     mail_msg.Save(tempPath + sb_dt + fr_name + sb + "(" + file_counter + ")" + ".html", Aspose.Email.SaveOptions.DefaultHtml);
 
-                                    arr = new System.IO.FileInfo(tempPath + sb_dt + fr_name + sb + "(" + file_counter + ")" + ".html");
-                                    arr1 = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb_dt + fr_name + sb + "(" + file_counter + ")" + ".doc");
+                                    srcfile = new System.IO.FileInfo(tempPath + sb_dt + fr_name + sb + "(" + file_counter + ")" + ".html");
+                                    destfile = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb_dt + fr_name + sb + "(" + file_counter + ")" + ".doc");
 
                                 }
                                 else
                                 {
                                     mail_msg.Save(tempPath + sb_dt + fr_name + sb + ".html", Aspose.Email.SaveOptions.DefaultHtml);
 
-                                    arr = new System.IO.FileInfo(tempPath + sb_dt + fr_name + sb + ".html");
-                                    arr1 = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb_dt + fr_name + sb + ".doc");
+                                    srcfile = new System.IO.FileInfo(tempPath + sb_dt + fr_name + sb + ".html");
+                                    destfile = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb_dt + fr_name + sb + ".doc");
 
 
                                 }
@@ -433,16 +433,16 @@ namespace MSG_Export
                                     }
                                     mail_msg.Save(tempPath + sb_dt + fr_name + sb + "(" + file_counter + ")" + ".html", Aspose.Email.SaveOptions.DefaultHtml);
 
-                                    arr = new System.IO.FileInfo(tempPath + sb_dt + fr_name + sb + "(" + file_counter + ")" + ".html");
-                                    arr1 = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb_dt + fr_name + sb + "(" + file_counter + ")" + ".doc");
+                                    srcfile = new System.IO.FileInfo(tempPath + sb_dt + fr_name + sb + "(" + file_counter + ")" + ".html");
+                                    destfile = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb_dt + fr_name + sb + "(" + file_counter + ")" + ".doc");
 
                                 }
                                 else
                                 {
                                     mail_msg.Save(tempPath + sb_dt + fr_name + sb + ".html", Aspose.Email.SaveOptions.DefaultHtml);
 
-                                    arr = new System.IO.FileInfo(tempPath + sb_dt + fr_name + sb + ".html");
-                                    arr1 = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb_dt + fr_name + sb + ".doc");
+                                    srcfile = new System.IO.FileInfo(tempPath + sb_dt + fr_name + sb + ".html");
+                                    destfile = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb_dt + fr_name + sb + ".doc");
 
 
                                 }
@@ -464,16 +464,16 @@ namespace MSG_Export
                                     }
                                     mail_msg.Save(tempPath + sb_dt + sb + "(" + file_counter + ")" + ".html", Aspose.Email.SaveOptions.DefaultHtml);
 
-                                    arr = new System.IO.FileInfo(tempPath + sb_dt + sb + "(" + file_counter + ")" + ".html");
-                                    arr1 = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb_dt + sb + "(" + file_counter + ")" + ".doc");
+                                    srcfile = new System.IO.FileInfo(tempPath + sb_dt + sb + "(" + file_counter + ")" + ".html");
+                                    destfile = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb_dt + sb + "(" + file_counter + ")" + ".doc");
 
                                 }
                                 else
                                 {
                                     mail_msg.Save(tempPath + sb_dt + sb + ".html", Aspose.Email.SaveOptions.DefaultHtml);
 
-                                    arr = new System.IO.FileInfo(tempPath + sb_dt + sb + ".html");
-                                    arr1 = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb_dt + sb + ".doc");
+                                    srcfile = new System.IO.FileInfo(tempPath + sb_dt + sb + ".html");
+                                    destfile = new System.IO.FileInfo(par_dir + "\\" + flder_to_save + "\\" + sb_dt + sb + ".doc");
 
 
                                 }
@@ -504,7 +504,7 @@ namespace MSG_Export
 
                                 wordApp.Visible = false;
 
-                                wordDoc = wordApp.Documents.Open(arr.FullName);
+                                wordDoc = wordApp.Documents.Open(srcfile.FullName);
 
                                 wordDoc.Activate();
 
@@ -532,7 +532,7 @@ namespace MSG_Export
                                 }
                                 wordDoc.Content.InsertBefore("From :" + frm + Environment.NewLine + "Sent :" + dt + Environment.NewLine + "To :" + to + Environment.NewLine + "Subject :" + sbj + Environment.NewLine + Environment.NewLine);
                                 wordDoc.ActiveWindow.View.Type = Microsoft.Office.Interop.Word.WdViewType.wdPrintView;
-                                wordDoc.SaveAs(arr1.FullName, Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatDocument);
+                                wordDoc.SaveAs(destfile.FullName, Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatDocument);
                                 wordDoc.Close(false);
                                 wordApp.Quit();
 
