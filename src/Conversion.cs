@@ -5817,8 +5817,8 @@ namespace MSG_Export
             // Create variant for Documents.Open method
             Microsoft.Office.Interop.Word.Document wordDoc = new Microsoft.Office.Interop.Word.Document();
 
-            object oMissing = targetfile + ".doc";
-            object opath = Type.Missing;
+            object opath = targetfile + ".doc";
+            object oMissing = Type.Missing;
             string oXPS = targetfile + ".xps";
 
             Microsoft.Office.Interop.Word.WdExportFormat oFormat = Microsoft.Office.Interop.Word.WdExportFormat.wdExportFormatXPS;
@@ -5839,8 +5839,8 @@ namespace MSG_Export
             try
             {
 
-                wordDoc = wordApp.Documents.Open(ref oMissing, ref opath, ref opath, ref opath, ref opath, ref opath,
-                ref opath, ref opath, ref opath, ref opath, ref opath, ref opath, ref opath, ref opath, ref opath, ref opath);
+                wordDoc = wordApp.Documents.Open(ref opath, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing,
+                ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing);
 
 
                 if (wordDoc != null)
@@ -5848,7 +5848,7 @@ namespace MSG_Export
                     wordDoc.ExportAsFixedFormat(oXPS, oFormat, oOpenAfterExport,
                                       oOptimizeFor, oRange, oFrom, oTo, oItem, oIncludeDocProps,
                                       oKeepIRM, oCreateBookmarks, oDocStructureTags, oBitmapMissingFonts, oUseISO19005_1,
-                                      ref opath);
+                                      ref oMissing);
                 }
             }
             catch (Exception ex)
@@ -5867,13 +5867,13 @@ namespace MSG_Export
                 // correct Close method.                
                 if (wordDoc != null)
                 {
-                    ((Microsoft.Office.Interop.Word._Document)wordDoc).Close(ref opath, ref opath, ref opath);
+                    ((Microsoft.Office.Interop.Word._Document)wordDoc).Close(ref oMissing, ref oMissing, ref oMissing);
                     wordDoc = null;
                 }
 
                 if (wordApp != null)
                 {
-                    ((Microsoft.Office.Interop.Word._Application)wordApp).Quit(ref opath, ref opath, ref opath);
+                    ((Microsoft.Office.Interop.Word._Application)wordApp).Quit(ref oMissing, ref oMissing, ref oMissing);
                     wordApp = null;
                 }
 
