@@ -4666,8 +4666,7 @@ namespace MSG_Export
                                             inboxfolder = pst.RootFolder.GetSubFolder(root_flder);
                                         }
 
-                                        int split = 0;
-                                        tempfolder = Separate_Pst(inboxfolder, Root_path, itm, split);
+                                        tempfolder = Separate_Pst(inboxfolder, Root_path, itm, 0);
                                     }
                                 }
 
@@ -4694,31 +4693,31 @@ namespace MSG_Export
                 pst.Dispose();
         }
 
-        public static FolderInfo Separate_Pst(FolderInfo infor, string Root_path, string itm, int counter)
+        public static FolderInfo Separate_Pst(FolderInfo folder, string Root_path, string itm, int counter)
         {
             string curItm_path = itm.Replace(Root_path + "\\", "");
 
             string[] p = curItm_path.Split('\\');
 
-            FolderInfo fi = infor.GetSubFolder(p[counter]);
+            FolderInfo fi = folder.GetSubFolder(p[counter]);
 
             if (fi == null)
             {
-                infor = infor.AddSubFolder(p[counter]);
+                folder = folder.AddSubFolder(p[counter]);
             }
             else
             {
-                infor = infor.GetSubFolder(p[counter]);
+                folder = folder.GetSubFolder(p[counter]);
             }
 
             counter++;
 
             if (counter < p.Length)
             {
-                infor = Separate_Pst(infor, Root_path, itm, counter);
+                folder = Separate_Pst(folder, Root_path, itm, counter);
             }
 
-            return infor;
+            return folder;
         }
         #endregion
         #endregion
