@@ -127,7 +127,7 @@ namespace MSG_Export
 
                             global_var.item_count = counter;
 
-                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1].ToString();
+                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1];
 
                             if (cur_dir == null || !itm.Contains(cur_dir))
                             {
@@ -670,7 +670,7 @@ namespace MSG_Export
 
                             global_var.item_count = counter;
 
-                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1].ToString();
+                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1];
 
                             if (cur_dir == null || !itm.Contains(cur_dir))
                             {
@@ -1116,7 +1116,7 @@ namespace MSG_Export
 
                             global_var.item_count = counter;
 
-                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1].ToString();
+                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1];
 
                             if (cur_dir == null || !itm.Contains(cur_dir))
                             {
@@ -1570,7 +1570,7 @@ namespace MSG_Export
 
                             global_var.item_count = counter;
 
-                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1].ToString();
+                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1];
 
                             if (cur_dir == null || !itm.Contains(cur_dir))
                             {
@@ -2032,7 +2032,7 @@ namespace MSG_Export
 
                             global_var.item_count = counter;
 
-                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1].ToString();
+                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1];
 
                             if (cur_dir == null || !itm.Contains(cur_dir))
                             {
@@ -2235,7 +2235,7 @@ namespace MSG_Export
 
                             global_var.item_count = counter;
 
-                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1].ToString();
+                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1];
 
                             if (cur_dir == null || !itm.Contains(cur_dir))
                             {
@@ -2820,7 +2820,7 @@ namespace MSG_Export
 
                             dir_nme = di.GetFiles("*.msg");
 
-                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1].ToString();
+                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1];
 
                             global_var.item_count = counter;
 
@@ -3169,7 +3169,7 @@ namespace MSG_Export
                                 global_var.prgs_max = dir_nme.Count();
                             }
 
-                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1].ToString();
+                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1];
 
                             try
                             {
@@ -3468,7 +3468,7 @@ namespace MSG_Export
 
                             global_var.item_count = counter;
 
-                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1].ToString();
+                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1];
 
                             if (cur_dir == null || !itm.Contains(cur_dir))
                             {
@@ -4392,7 +4392,7 @@ namespace MSG_Export
                             }
 
 
-                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1].ToString();
+                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1];
 
                             flder_to_save = splt_of_path[splt_of_path.Length - 1];
 
@@ -4825,7 +4825,7 @@ namespace MSG_Export
 
                             global_var.item_count = counter;
 
-                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1].ToString();
+                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1];
 
                             if (cur_dir == null || !itm.Contains(cur_dir))
                             {
@@ -5365,7 +5365,7 @@ namespace MSG_Export
 
                             global_var.item_count = counter;
 
-                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1].ToString();
+                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1];
 
                             if (cur_dir == null || !itm.Contains(cur_dir))
                             {
@@ -5976,7 +5976,7 @@ namespace MSG_Export
 
                             global_var.item_count = counter;
 
-                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1].ToString();
+                            global_var.flder_nme = splt_of_path[splt_of_path.Length - 1];
 
                             if (cur_dir == null || !itm.Contains(cur_dir))
                             {
