@@ -4345,15 +4345,15 @@ namespace MSG_Export
                     if (global_var.stop)
                         break;
 
-                    string folderName = null;
+                    string f_nm = null;
 
                     if (global_var.Is_File)
                     {
                         //Get saved File Name
-                        folderName = itm.Substring(itm.LastIndexOf("\\"));
+                        f_nm = itm.Substring(itm.LastIndexOf("\\"));
 
                         //Get Folder name from conficted path of saved file
-                        curItm_name = curItm_name.Replace(folderName, "");
+                        curItm_name = curItm_name.Replace(f_nm, "");
                     }
 
                     splt_of_path = curItm_name.Split('\\');
@@ -4368,13 +4368,13 @@ namespace MSG_Export
                         {
                             if (global_var.Is_File)
                             {
-                                DirectoryInfo Di = new DirectoryInfo(itm.Replace(folderName, "") + "\\");
+                                DirectoryInfo Di = new DirectoryInfo(itm.Replace(f_nm, "") + "\\");
 
                                 //Remove leading backslash from saved file
-                                folderName = folderName.Remove(0, 1);
+                                f_nm = f_nm.Remove(0, 1);
 
                                 //Get all saved files
-                                dir_nme = Di.GetFiles(folderName);
+                                dir_nme = Di.GetFiles(f_nm);
 
                                 global_var.prgs_max = global_var.path.Count();
                             }
