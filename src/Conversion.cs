@@ -3142,7 +3142,7 @@ namespace MSG_Export
 
                         try
                         {
-                            ExchangeFolderInfoCollection Pack_folders;
+                            ExchangeFolderInfoCollection folders;
 
                             if (global_var.Is_File == true)
                             {
@@ -3180,9 +3180,9 @@ namespace MSG_Export
 
                             }
 
-                            Pack_folders = global_var.client.ListSubFolders(global_var.client.MailboxInfo.RootUri);
+                            folders = global_var.client.ListSubFolders(global_var.client.MailboxInfo.RootUri);
 
-                            foreach (ExchangeFolderInfo d in Pack_folders)
+                            foreach (ExchangeFolderInfo d in folders)
                             {
                                 if (d.DisplayName == splt_of_path[splt_of_path.Length - 1])
                                 {
@@ -3251,10 +3251,10 @@ namespace MSG_Export
                                         DirectoryInfo indv_dir = new DirectoryInfo(itm + "\\");
 
                                         //createing a tree structure nd seperate in folder in nested loop to support
-                                        DirectoryInfo[] directory_count = indv_dir.GetDirectories();
-                                        if (directory_count.Count() > 0)
+                                        DirectoryInfo[] sub_dirs = indv_dir.GetDirectories();
+                                        if (sub_dirs.Count() > 0)
                                         {
-                                            child_node_office(directory_count, d);
+                                            child_node_office(sub_dirs, d);
                                         }
                                     }
                                 }
@@ -3321,8 +3321,8 @@ namespace MSG_Export
 
                                 if (dir_nme_2 != null)
                                 {
-                                    int ij = 0;
-                                    global_var.item_count = ij;
+                                    int counter = 0;
+                                    global_var.item_count = counter;
                                     global_var.prgs_max = dir_nme_2.Count();
                                     foreach (var dirs in dir_nme_2)
                                     {
@@ -3348,8 +3348,8 @@ namespace MSG_Export
                                         Aspose.Email.MailMessage ms = Aspose.Email.MailMessage.Load(itm + "\\" + dirs.Name);
                                         //Upload message to the mailbox folder
                                         global_var.client.AppendMessage(temp_obj.Uri, ms);
-                                        ij++;
-                                        global_var.item_count = ij;
+                                        counter++;
+                                        global_var.item_count = counter;
                                     }
                                 }
                                 else
@@ -3359,11 +3359,11 @@ namespace MSG_Export
                                     global_var.item_count = 0;
                                 }
 
-                                var dir_arr = di.GetDirectories();
+                                var sub_dirs = di.GetDirectories();
 
-                                if (dir_arr.Count() > 0)
+                                if (sub_dirs.Count() > 0)
                                 {
-                                    child_node_office(dir_arr, temp_obj);
+                                    child_node_office(sub_dirs, temp_obj);
                                 }
 
                             }
@@ -4528,11 +4528,11 @@ namespace MSG_Export
                                 DirectoryInfo indv_dir = new DirectoryInfo(itm + "\\");
 
                                 //Createing a tree structure nd seperate in folder in nested loop to support
-                                DirectoryInfo[] directory_count = indv_dir.GetDirectories();
+                                DirectoryInfo[] sub_dirs = indv_dir.GetDirectories();
 
-                                if (directory_count.Count() > 0)
+                                if (sub_dirs.Count() > 0)
                                 {
-                                    child_node_pst(directory_count, inboxfolder, file_nme, par_dir, flder_to_save, itm);
+                                    child_node_pst(sub_dirs, inboxfolder, file_nme, par_dir, flder_to_save, itm);
                                 }
                             }
                         }
@@ -4598,8 +4598,8 @@ namespace MSG_Export
 
                         if (dir_nme_2 != null)
                         {
-                            int ij = 0;
-                            global_var.item_count = ij;
+                            int counter = 0;
+                            global_var.item_count = counter;
                             global_var.prgs_max = dir_nme_2.Count();
 
                             foreach (var dirs in dir_nme_2)
@@ -4627,8 +4627,8 @@ namespace MSG_Export
 
                                 tempfolder.AddMessage(Aspose.Email.Mapi.MapiMessage.FromFile(itm + "\\" + file_name));
 
-                                ij++;
-                                global_var.item_count = ij;
+                                counter++;
+                                global_var.item_count = counter;
 
                                 if (global_var.split)
                                 {
@@ -4679,11 +4679,11 @@ namespace MSG_Export
                             global_var.item_count = 0;
                         }
 
-                        DirectoryInfo[] idir_dr = di.GetDirectories();
+                        DirectoryInfo[] sub_dirs = di.GetDirectories();
 
-                        if (idir_dr.Count() > 0)
+                        if (sub_dirs.Count() > 0)
                         {
-                            child_node_pst(idir_dr, tempfolder, pst_file_name, save_path, root_flder, Root_path);
+                            child_node_pst(sub_dirs, tempfolder, pst_file_name, save_path, root_flder, Root_path);
                         }
                     }
                 }
