@@ -23,6 +23,15 @@ namespace MSG_Export
 
         public static int counterp = 1;
 
+        // Ends a conversion with its message: the folders that failed, each with its error, or success.
+        private static void ShowResult(string failed)
+        {
+            if (failed != "")
+                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
         #region for DOC
         public static void DOC_Conversion()
         {
@@ -565,10 +574,7 @@ namespace MSG_Export
 
             #endregion
 
-            if (failed != "")
-                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            else
-                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            ShowResult(failed);
             global_var.item_count = 0;
 
             file_count = 0;
@@ -1014,10 +1020,7 @@ namespace MSG_Export
 
             #endregion
 
-            if (failed != "")
-                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            else
-                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            ShowResult(failed);
             global_var.item_count = 0;
 
             file_count = 0;
@@ -1468,10 +1471,7 @@ namespace MSG_Export
 
             #endregion
 
-            if (failed != "")
-                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            else
-                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            ShowResult(failed);
             global_var.item_count = 0;
 
             file_count = 0;
@@ -1930,10 +1930,7 @@ namespace MSG_Export
 
             #endregion
 
-            if (failed != "")
-                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            else
-                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            ShowResult(failed);
             global_var.item_count = 0;
 
             file_count = 0;
@@ -2133,10 +2130,7 @@ namespace MSG_Export
             if (st_msgs != null)
                 st_msgs.Dispose();
 
-            if (failed != "")
-                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            else
-                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            ShowResult(failed);
             global_var.item_count = 0;
 
             file_count = 0;
@@ -2585,10 +2579,7 @@ namespace MSG_Export
 
             #endregion
 
-            if (failed != "")
-                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            else
-                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            ShowResult(failed);
             global_var.item_count = 0;
 
             file_count = 0;
@@ -3073,10 +3064,7 @@ namespace MSG_Export
 
             #endregion
 
-            if (failed != "")
-                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            else
-                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            ShowResult(failed);
             global_var.item_count = 0;
             file_count = 0;
             global_var.frm_close = false;
@@ -3268,10 +3256,7 @@ namespace MSG_Export
                 }
             }
 
-            if (failed != "")
-                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            else
-                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            ShowResult(failed);
             global_var.item_count = 0;
             file_count = 0;
             global_var.frm_close = false;
@@ -4098,10 +4083,7 @@ namespace MSG_Export
                 if (Directory.GetFiles(emb_path + "\\" + cur_dir + "\\" + "Attachment\\").Length == 0)
                     Directory.Delete(emb_path + "\\" + cur_dir + "\\" + "Attachment");
             }
-            if (failed != "")
-                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            else
-                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            ShowResult(failed);
             global_var.item_count = 0;
 
             file_count = 0;
@@ -4552,10 +4534,7 @@ namespace MSG_Export
             if (pst != null)
                 pst.Dispose();
 
-            if (failed != "")
-                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            else
-                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            ShowResult(failed);
             global_var.item_count = 0;
             file_count = 0;
 
@@ -5250,10 +5229,7 @@ namespace MSG_Export
             }
 
             #endregion
-            if (failed != "")
-                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            else
-                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            ShowResult(failed);
             global_var.item_count = 0;
 
             file_count = 0;
@@ -5797,10 +5773,7 @@ namespace MSG_Export
             }
 
             #endregion
-            if (failed != "")
-                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            else
-                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            ShowResult(failed);
             global_var.item_count = 0;
 
             file_count = 0;
@@ -6112,10 +6085,7 @@ namespace MSG_Export
                 CreateTarGZ(dir.FullName + ".tgz", dir.FullName);
                 Directory.Delete(dir.FullName, true);
             }
-            if (failed != "")
-                MessageBox.Show("Conversion finished with errors!" + Environment.NewLine + "These folders were not fully converted:" + failed, "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            else
-                MessageBox.Show("Conversion Done Successfully!" + Environment.NewLine + "Your Output files are saved in your selected location", "BelvoTo MSG Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            ShowResult(failed);
             global_var.item_count = 0;
 
             file_count = 0;
